@@ -89,8 +89,7 @@ namespace Spacewide
             Random rand = new Random(last_rand);
             do
             {
-                int temp = rand.Next(1, 10);
-                rd_nb = temp;
+                rd_nb = rand.Next(1, 10);
             } while (rd_nb==last_rand);
 
             fond.LoadContent(Content,"f"+rd_nb.ToString());
